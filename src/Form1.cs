@@ -1090,7 +1090,7 @@ namespace Reset4PC
                             listBox1.Items.Add(checkedListBox1.Items[i] + resetNoData + "\r\n");
                         }
                         //工作管理員權限
-                        else if (ex.Message.Contains("SecurityException"))
+                        else if (ex.ToString().Contains("SecurityException"))
                         {
                             listBox1.Items.Add("需要使用系統管理員身分執行此程式！");
                         }
