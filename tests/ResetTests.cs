@@ -20,7 +20,7 @@ namespace Reset4PC.Tests
         readonly Form1 names = new Form1();
         readonly List<Tuple<RegistryKey, string>> storedKeys = new List<Tuple<RegistryKey, string>>();
         readonly int port = FreePort();
-        Process server;
+        readonly Process server;
 
         static ResetTests()
         {
