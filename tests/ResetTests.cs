@@ -115,10 +115,9 @@ namespace Reset4PC.Tests
             return path;
         }
 
-        bool Registered(string value, string product)
+        static bool Registered(string value, string product)
         {
-            var client = new WebClient { Proxy = new WebProxy("127.0.0.1", port) };
-            return client.DownloadString("http://products.example/~webadm/eProduct/admin/show_reg_List.php?search=YES&fields=Field0D&values="
+            return new WebClient().DownloadString("http://products.example/~webadm/eProduct/admin/show_reg_List.php?search=YES&fields=Field0D&values="
                 + value + "&SEARCH_Field0F=" + product).Contains("</U>");
         }
 

@@ -38,10 +38,10 @@ namespace Reset4PC.Tests
         public void Type(string keys)
         {
             var serial = Find<TextBox>("textBox1");
+            var wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic);
             foreach (char key in keys)
             {
-                var message = Message.Create(serial.Handle, 0x0102, (IntPtr)key, IntPtr.Zero);
-                typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(serial, new object[] { message });
+                wndProc.Invoke(serial, new object[] { Message.Create(serial.Handle, 0x0102, (IntPtr)key, IntPtr.Zero) });
             }
         }
 
