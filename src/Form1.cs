@@ -69,7 +69,7 @@ namespace Reset4PC
             Wrequest.Method = "POST";
             using (WebResponse response = Wrequest.GetResponse())
             {
-                string results = new StreamReader(response.GetResponseStream(), Encoding.UTF8).ReadToEnd().ToString();
+                string results = new StreamReader(response.GetResponseStream(), Encoding.UTF8).ReadToEnd();
                 if (results.Contains("註冊碼重設成功") || results.Contains("<center>") || results.Contains("</center>") || results.Length == 142)
                 {
                     return true;
@@ -155,7 +155,7 @@ namespace Reset4PC
                                         if (tempResult.Length > 1)
                                         {
                                             tempResult = tempResult[1].Split(new string[] { "</td>" }, StringSplitOptions.None);
-                                            result = tempResult[0].ToString();
+                                            result = tempResult[0];
                                             result = result.Replace("<td bgcolor=#DDDDDD class=t10>", "");
                                             result = result.Replace("<font color=red>", "");
                                             result = result.Replace("<U>", "");
@@ -220,7 +220,7 @@ namespace Reset4PC
                                             if (tempResult.Length > 1)
                                             {
                                                 tempResult = tempResult[1].Split(new string[] { "</td>" }, StringSplitOptions.None);
-                                                result = tempResult[0].ToString();
+                                                result = tempResult[0];
                                                 result = result.Replace("<td bgcolor=#DDDDDD class=t10>", "");
                                                 result = result.Replace("<font color=red>", "");
                                                 result = result.Replace("<U>", "");
@@ -281,7 +281,7 @@ namespace Reset4PC
                                             if (tempResult.Length > 1)
                                             {
                                                 tempResult = tempResult[1].Split(new string[] { "</td>" }, StringSplitOptions.None);
-                                                result = tempResult[0].ToString();
+                                                result = tempResult[0];
                                                 result = result.Replace("<td bgcolor=#DDDDDD class=t10>", "");
                                                 result = result.Replace("<font color=red>", "");
                                                 result = result.Replace("<U>", "");
@@ -375,7 +375,7 @@ namespace Reset4PC
                                         if (tempResult.Length > 1)
                                         {
                                             tempResult = tempResult[1].Split(new string[] { "</td>" }, StringSplitOptions.None);
-                                            result = tempResult[0].ToString();
+                                            result = tempResult[0];
                                             result = result.Replace("<td bgcolor=#DDDDDD class=t10>", "");
                                             result = result.Replace("<font color=red>", "");
                                             result = result.Replace("<U>", "");
@@ -455,7 +455,7 @@ namespace Reset4PC
                                         if (tempResult.Length > 1)
                                         {
                                             tempResult = tempResult[1].Split(new string[] { "</td>" }, StringSplitOptions.None);
-                                            result = tempResult[0].ToString();
+                                            result = tempResult[0];
                                             result = result.Replace("<td bgcolor=#DDDDDD class=t10>", "");
                                             result = result.Replace("<font color=red>", "");
                                             result = result.Replace("<U>", "");
@@ -550,7 +550,7 @@ namespace Reset4PC
                                         if (tempResult.Length > 1)
                                         {
                                             tempResult = tempResult[1].Split(new string[] { "</td>" }, StringSplitOptions.None);
-                                            result = tempResult[0].ToString();
+                                            result = tempResult[0];
                                             result = result.Replace("<td bgcolor=#DDDDDD class=t10>", "");
                                             result = result.Replace("<font color=red>", "");
                                             result = result.Replace("<U>", "");
@@ -643,7 +643,7 @@ namespace Reset4PC
                                         if (tempResult.Length > 1)
                                         {
                                             tempResult = tempResult[1].Split(new string[] { "</td>" }, StringSplitOptions.None);
-                                            result = tempResult[0].ToString();
+                                            result = tempResult[0];
                                             result = result.Replace("<td bgcolor=#DDDDDD class=t10>", "");
                                             result = result.Replace("<font color=red>", "");
                                             result = result.Replace("<U>", "");
@@ -800,7 +800,7 @@ namespace Reset4PC
                                             if (tempResult.Length > 1)
                                             {
                                                 tempResult = tempResult[1].Split(new string[] { "</td>" }, StringSplitOptions.None);
-                                                result = tempResult[0].ToString();
+                                                result = tempResult[0];
                                                 result = result.Replace("<td bgcolor=#DDDDDD class=t10>", "");
                                                 result = result.Replace("<font color=red>", "");
                                                 result = result.Replace("<U>", "");
@@ -1006,7 +1006,7 @@ namespace Reset4PC
                                             if (tempResult.Length > 1)
                                             {
                                                 tempResult = tempResult[1].Split(new string[] { "</td>" }, StringSplitOptions.None);
-                                                result = tempResult[0].ToString();
+                                                result = tempResult[0];
                                                 result = result.Replace("<td bgcolor=#DDDDDD class=t10>", "");
                                                 result = result.Replace("<font color=red>", "");
                                                 result = result.Replace("<U>", "");
