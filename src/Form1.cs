@@ -211,7 +211,7 @@ namespace Reset4PC
                                     if (Key.GetValue("SerialNumber") != null && Key.GetValue("SerialNumber").ToString().Trim().Length > 0)
                                     {
                                         string url = "http://products.example/~webadm/eProduct/admin/show_reg_List.php?search=YES&fields=Field0D&values="
-                                        + Key.GetValue("SerialNumber").ToString().Trim().Trim() + "&SEARCH_Field0F=e-BIBLE_PC";
+                                        + Key.GetValue("SerialNumber").ToString().Trim() + "&SEARCH_Field0F=e-BIBLE_PC";
                                         string result = GetUrltoHtml(url, "big5");
                                         if (result.Length > 0)
                                         {
@@ -791,7 +791,7 @@ namespace Reset4PC
 
                                         string url = "http://products.example/~webadm/eProduct/admin/show_reg_List.php?search=YES&fields=Field0D&values="
                                                 + Key.GetValue(SerialNumberlist[i2]).ToString()
-                                                + "&SEARCH_Field0F=" + sProductName; ;
+                                                + "&SEARCH_Field0F=" + sProductName;
                                         string result = GetUrltoHtml(url, "big5");
                                         if (result.Length > 0)
                                         {
