@@ -720,7 +720,6 @@ namespace Reset4PC
                         //pNumber=5十大書報
                         else if (pNumber == "5")
                         {
-                            int rcount = 0;
                             RegistryKey Key = Registry.CurrentUser.OpenSubKey(@"Software\TELVANIA\Gospel eSpiritual V1.0\", true);
                             if (Key != null)
                             {
@@ -835,7 +834,6 @@ namespace Reset4PC
                                                             Directory.Delete(@"C:/Documents And Settings/" + Environment.UserName + "/Local Settings/Application Data/SYVANIA", true);
                                                         }
                                                         listBox1.Items.Add(items[i2 + 8] + resetSuccess + "\r\n");//成功訊息
-                                                        rcount++;
                                                     }
                                                     else
                                                     {
@@ -879,7 +877,6 @@ namespace Reset4PC
                         //pNumber=6晨興聖言
                         else if (pNumber == "6")
                         {
-                            int rcount = 0;
                             RegistryKey Key = Registry.CurrentUser.OpenSubKey(@"Software\TELVANIA\Gospel eMorning V1.0\", true);
                             if (Key != null)
                             {
@@ -1041,7 +1038,6 @@ namespace Reset4PC
                                                             Directory.Delete(@"C:/Documents And Settings/" + Environment.UserName + "/Local Settings/Application Data/SYVANIA", true);
                                                         }
                                                         listBox1.Items.Add(items[i2 + 18] + resetSuccess + "\r\n");//成功訊息
-                                                        rcount++;
                                                     }
                                                     else
                                                     {
